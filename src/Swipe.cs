@@ -1,0 +1,118 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Swipe : MonoBehaviour
+{
+	private float SwipeDistance;
+
+	private Plane plane;
+
+	private bool TouchCheck;
+
+	private Vector3 StartXpos;
+
+	private Vector3 EndXpos;
+
+	private float DistanceValue;
+
+	private bool Drakking;
+
+	private Vector3 Drakking_Offset;
+
+	private bool Swipe_Anime_Check;
+
+	public Swipe()
+	{
+		SwipeDistance = 3f;
+		plane = new Plane(Vector3.up, Vector3.zero);
+		TouchCheck = true;
+		Swipe_Anime_Check = true;
+	}
+
+	public void Awake()
+	{
+	}
+
+	public void Start()
+	{
+	}
+
+	public void Update()
+	{
+		if (Swipe_Anime_Check)
+		{
+			if (Input.GetMouseButtonDown(0) && TouchCheck)
+			{
+				StartXpos = (Vector3)SwipeCheck_TakeORG(Input.mousePosition);
+				Drakking = true;
+				Drakking_Offset = Input.mousePosition;
+			}
+			if (Input.GetMouseButtonUp(0) && TouchCheck)
+			{
+				EndXpos = (Vector3)SwipeCheck_TakeORG(Input.mousePosition);
+				DistanceValue = StartXpos.x - EndXpos.x;
+				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Start (", StartXpos.x), ")   End ("), EndXpos.x), ")   Dis---> "), DistanceValue));
+				if (!(DistanceValue <= SwipeDistance))
+				{
+					Swipe_Right_Event();
+				}
+				if (!(DistanceValue >= SwipeDistance * -1f))
+				{
+					Swipe_Left_Event();
+				}
+				Drakking = false;
+				SendMessage("SwipeAnimUP", SendMessageOptions.DontRequireReceiver);
+			}
+			if (Drakking)
+			{
+				Debug.Log((Vector2)(Input.mousePosition - Drakking_Offset));
+				Vector3 val = Input.mousePosition - Drakking_Offset;
+				SendMessage("SwipeAnim", val.x, SendMessageOptions.DontRequireReceiver);
+			}
+		}
+	}
+
+	public object SwipeCheck_TakeORG(Vector2 M_Pos)
+	{
+		Ray val = default(Ray);
+		val = Camera.main.ScreenPointToRay(M_Pos);
+		float num = 100f;
+		object result;
+		if (plane.Raycast(val, out num))
+		{
+			Vector3 point = val.GetPoint(num);
+			result = point;
+		}
+		else
+		{
+			result = Vector3.zero;
+		}
+		return result;
+	}
+
+	public void Swipe_Left_Event()
+	{
+	}
+
+	public void Swipe_Right_Event()
+	{
+	}
+
+	public void Swipe_Anime_Check_Input(bool Tmp)
+	{
+		if (Tmp)
+		{
+			Swipe_Anime_Check = true;
+		}
+		if (!Tmp)
+		{
+			Swipe_Anime_Check = false;
+		}
+	}
+
+	public void Main()
+	{
+	}
+}
