@@ -9,12 +9,8 @@ public class EffectTests
 	[Fact]
 	public void ExplosionStepsThroughTheSheetAndRemovesItself()
 	{
-		Host.Register("Blast", () => { });
-		Host.Load("Blast");
-		GameObject prefab = Host.Prefab("Explode");
-		prefab.AddComponent<Renderer>();
-		prefab.AddComponent<ExploadAnim>();
-
+		Play.Load("Test01", ("GameMode", 2));
+		GameObject prefab = GameObject.Find("GameController").GetComponent<MainControl>().ExplodeObj;
 		GameObject blast = (GameObject)Object.Instantiate(prefab, new Vector3(1, 1, 1), Quaternion.identity);
 		blast.SendMessage("ExplodeAnim");
 		List<Vector2> frames = new List<Vector2>();
@@ -37,9 +33,7 @@ public class EffectTests
 	public void CamZoomFitsTheFieldOfViewToTheScreen(int width, int height, float fieldOfView)
 	{
 		Host.SetScreen(width, height);
-		Host.Register("Zoom", () => new GameObject("Main Camera").AddComponent<Camera>().gameObject.AddComponent<CamZoom>());
-		Host.Load("Zoom");
-		Host.Frame();
+		Play.Load("Gallery");
 		Host.SetScreen(720, 1280);
 
 		Assert.Equal(fieldOfView, Camera.main.fieldOfView);
