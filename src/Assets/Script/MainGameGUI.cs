@@ -447,6 +447,7 @@ public class MainGameGUI : MonoBehaviour
     
     public void NextStage()
     {
+        PlayerPrefs.SetInt("GameMode", GameMode);
         Application.LoadLevel("Test01");
     }
     

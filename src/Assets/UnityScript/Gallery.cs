@@ -53,8 +53,8 @@ public class Gallery : MonoBehaviour
 			if(tmp<=0) tmp =AllClearStage; 
 			texTmpPre  = Resources.Load("TestOver" + tmp) as Texture2D;
 			
-			ButtonCheck();
 			AllClearCheck = PlayerPrefs.GetInt("AllClearCheck");
+			ButtonCheck();
 			Debug.Log("  AllClearCheck ----->   "+ AllClearCheck); 
 	}
 	public virtual void Update (){}
