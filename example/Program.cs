@@ -69,10 +69,16 @@ public static class Program
 		string[] rows = Board();
 		for (int y = 7; y >= 0; y--) screen.AppendLine(y + " |" + rows[7 - y] + "|");
 		screen.AppendLine("   0 1 2 3 4 5 6 7");
-		screen.AppendLine("picture: " + GameObject.Find("GameOverImageIta").renderer.material.mainTexture?.name);
-		screen.AppendLine("turn: " + string.Concat("WKTN".Where(c => GameObject.Find("PlayerIta" + c).renderer.enabled)));
+		screen.AppendLine("picture: " + Picture());
+		screen.AppendLine("turn: " + Turn());
 		return screen.ToString();
 	}
+
+	// The texture on the image board.
+	public static string Picture() => GameObject.Find("GameOverImageIta").renderer.material.mainTexture?.name;
+
+	// Whose turn it is: the player board (W K T N) that is shown.
+	public static string Turn() => string.Concat("WKTN".Where(c => GameObject.Find("PlayerIta" + c).renderer.enabled));
 
 	// The board, rows y = 7 down to 0, cells apart by a space: W K T N a piece (by its turn about z: 180, 270,
 	// 0, 90), * a raised hint box, . a board box, blank where the box is hidden.

@@ -4,14 +4,31 @@ using Xunit;
 public class GalleryTests
 {
 	[Theory]
-	[InlineData(0, false)]
-	[InlineData(1, true)]
-	public void OpensOnTheNewestPictureWithNextOnlyWhenAllAreCleared(int allClearCheck, bool next)
+	[InlineData(1, 0, false, false)]
+	[InlineData(3, 0, true, false)]
+	[InlineData(3, 1, true, true)]
+	public void OpensOnTheNewestPictureWithNextAndPreWithinTheCleared(int clearStage, int allClearCheck, bool pre, bool next)
 	{
-		Play.Load("Gallery", ("ClearStage", 3), ("AllClearCheck", allClearCheck));
+		Play.Load("Gallery", ("ClearStage", clearStage), ("AllClearCheck", allClearCheck));
 
-		Assert.True(Play.Shows("TestOver3"));
-		Assert.True(Play.Shows("ButtonPre"));
+		Assert.True(Play.Shows("TestOver" + clearStage));
+		Assert.Equal(pre, Play.Shows("ButtonPre"));
 		Assert.Equal(next, Play.Shows("ButtonNext"));
+	}
+
+	[Fact]
+	public void LongSwipeSlidesShortSwipeSnapsBackAndReturnOpensTheTitle()
+	{
+		Play.Load("Gallery", ("ClearStage", 2));
+		Play.Do("drag 180 640 540 640", "wait 1");
+		Assert.True(Play.Shows("TestOver1"));
+		Play.Do("drag 400 640 300 640", "wait 1");
+		Assert.True(Play.Shows("TestOver1"));
+		Assert.False(Play.Shows("TestOver2"));
+		Play.Do("drag 540 640 180 640", "wait 1");
+		Assert.True(Play.Shows("TestOver2"));
+
+		Play.Do("press ButtonReturn");
+		Assert.Equal("Config", Host.Scene);
 	}
 }

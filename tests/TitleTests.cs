@@ -22,4 +22,18 @@ public class TitleTests
 		foreach (char colour in "WKTN")
 			Assert.Equal(colours.Contains(colour) ? 2 : 0, Play.Board.Count(c => c == colour));
 	}
+
+	[Fact]
+	public void GallayShowsOnceAStageIsClearedAndOpensTheGallery()
+	{
+		Play.Load("Config");
+		Assert.False(Play.Shows("Gallay"));
+		Play.Load("Config", ("AllClearCheck", 1));
+		Assert.True(Play.Shows("Gallay"));
+
+		Play.Load("Config", ("ClearStage", 1));
+		Play.Do("press Gallay", "wait 1.1");
+		Assert.Equal("Gallery", Host.Scene);
+		Assert.True(Play.Shows("TestOver1"));
+	}
 }

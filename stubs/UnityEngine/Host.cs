@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float FrameTime = 0.02f;
+		const double FrameTime = 0.02;
 
 		class Routine
 		{
@@ -73,7 +73,7 @@ namespace UnityEngine
 		// pending level loads.
 		public static void Frame()
 		{
-			time = ++frames * (double)FrameTime;
+			time = ++frames * FrameTime;
 			foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
 			{
 				script.started = true;
@@ -96,7 +96,7 @@ namespace UnityEngine
 
 		public static void Wait(float seconds)
 		{
-			for (int i = 0; i < Math.Max(1, Math.Round(seconds / FrameTime)) && !QuitRequested; i++) Frame();
+			for (int i = 0; i < Math.Max(1, Math.Round(seconds / FrameTime)); i++) Frame();
 		}
 
 		// A click at GUI point (x, y), origin top left: the mouse goes down there for one frame, the GUI
