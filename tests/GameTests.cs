@@ -132,11 +132,13 @@ public class GameTests
 	[InlineData("WWKWWWKK/WWKWWWWW/WWWWWKKK/WWK..WKK/KKK..KWK/WKKWWWWK/KKKKKKKK/KKKW.KWK", "cell 4 0", "ButtonDraw")]
 	[InlineData("KWKWWWKK/WWKWWWWW/WWWWWKKK/WWK..WKK/KKK..KWK/WKKWWWWK/KKKKKKKK/KKKW.KWK", "cell 4 0", "ButtonLose")]
 	[InlineData("......../......../......../..K...../.....K..", "wait 0.04", "ButtonLose")]
-	public void GameOverShowsTheResultByTheCountsThreeSecondsAfterTheEnd(string fill, string lastMove, string result)
+	// Neither side can move after white's (2,7): white taps to pass and Kuromaru passes too.
+	[InlineData("WK....../......../.....W../......../......../..W...../......../.......K", "cell 2 7/wait 2.5/cell 0 0/wait 1", "ButtonWin")]
+	public void GameOverShowsTheResultByTheCountsThreeSecondsAfterTheEnd(string fill, string lastMoves, string result)
 	{
 		Play.Load("Test01", ("GameMode", 2));
 		Play.Fill(fill.Split('/'));
-		Play.Do(lastMove, "wait 2.9");
+		Play.Do(lastMoves.Split('/').Append("wait 2.9").ToArray());
 		Assert.False(Play.Shows(result));
 
 		Play.Do("wait 0.2");

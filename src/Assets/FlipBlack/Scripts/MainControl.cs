@@ -136,6 +136,7 @@ public class MainControl : MonoBehaviour
 	{
 		CameraObj.SendMessage("TouchCheckSwitch", false , SendMessageOptions.DontRequireReceiver );
 		
+		PATHcount = new Vector4( 0, 0, 0, 0);
 		if( checkEnablePut() == false )	PATHcount.x = 1;
 		if( updateBoard(key, false, 0) || PATHcount.x == 1 ) {
 			if(nawPlayer == 1) {
@@ -143,7 +144,6 @@ public class MainControl : MonoBehaviour
 				SendMessage("CurrentPlayer", nawPlayer  , SendMessageOptions.DontRequireReceiver );
 				
 				if( PATHcount.x  == 0 ) putPiece( key , 1);
-				PATHcount = new Vector4( 0, 0, 0, 0);
 				pieceType = 2;
 				nawPlayer = 2;
 
