@@ -22,7 +22,7 @@ public class EffectTests
 		}
 
 		Assert.Equal(new[] { new Vector2(0, 0.5f), new Vector2(0.2f, 0.5f), new Vector2(0.4f, 0.5f), new Vector2(0.6f, 0.5f),
-			new Vector2(0.8f, 0.5f), new Vector2(0, 0), new Vector2(0.2f, 0), new Vector2(0.4f, 0), new Vector2(0.8f, 0) }, frames);
+			new Vector2(0.8f, 0.5f), new Vector2(0, 0), new Vector2(0.2f, 0), new Vector2(0.4f, 0), new Vector2(0.6f, 0), new Vector2(0.8f, 0) }, frames);
 		Assert.Equal(new Vector2(0.2f, 0.5f), blast.renderer.material.GetTextureScale("_MainTex"));
 		Assert.Null(GameObject.Find("Explode(Clone)"));
 	}

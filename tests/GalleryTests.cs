@@ -4,6 +4,7 @@ using Xunit;
 public class GalleryTests
 {
 	[Theory]
+	[InlineData(0, 0, false, false)]
 	[InlineData(1, 0, false, false)]
 	[InlineData(3, 0, true, false)]
 	[InlineData(3, 1, true, true)]
@@ -11,7 +12,7 @@ public class GalleryTests
 	{
 		Play.Load("Gallery", ("ClearStage", clearStage), ("AllClearCheck", allClearCheck));
 
-		Assert.True(Play.Shows("TestOver" + clearStage));
+		Assert.True(Play.Shows("TestOver" + System.Math.Max(clearStage, 1)));
 		Assert.Equal(pre, Play.Shows("ButtonPre"));
 		Assert.Equal(next, Play.Shows("ButtonNext"));
 	}

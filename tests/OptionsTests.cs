@@ -15,7 +15,8 @@ public class OptionsTests
 
 		Play.Do("press Easy", "press Cancel", "cell 2 3", "wait 2");
 		Assert.Equal(1, PlayerPrefs.GetInt("EasySaveData"));
-		Assert.Equal(Play.Rows(
+		// The easy table rates (2,4) and (4,2) alike, above the (2,2) that Kuromaru's own table prefers.
+		Assert.Contains(Play.Pieces, new[] { Play.Rows(
 			". . . . . . . .",
 			". . . . . . . .",
 			". . . . . . . .",
@@ -23,7 +24,15 @@ public class OptionsTests
 			". . W W W . . .",
 			". . . . . . . .",
 			". . . . . . . .",
-			". . . . . . . ."), Play.Pieces);
+			". . . . . . . ."), Play.Rows(
+			". . . . . . . .",
+			". . . . . . . .",
+			". . . . . . . .",
+			". . . W K . . .",
+			". . W W K . . .",
+			". . . . K . . .",
+			". . . . . . . .",
+			". . . . . . . .") });
 	}
 
 	[Fact]

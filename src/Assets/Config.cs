@@ -107,7 +107,7 @@ public class Config : MonoBehaviour {
 
 
 
-		int FirstCheck = PlayerPrefs.GetInt("FirstCheck");
+		FirstCheck = PlayerPrefs.GetInt("FirstCheck");
 		if(FirstCheck == 0 || FirstCheck == null){
 
 		   	if(LanguageSet == "Jp") YouTex = Resources.Load("GUI/You") as Texture;

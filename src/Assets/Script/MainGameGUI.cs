@@ -24,8 +24,8 @@ public class MainGameGUI : MonoBehaviour
     private float groupB = -5000;
     private float groupC = -5000;
     
-    private int sw = Screen.width;
-    private int sh = Screen.height;
+    private int sw;
+    private int sh;
     
     private int WanpopoPeice = 2;
     private int KuromaruPeice = 2;
@@ -78,6 +78,8 @@ public class MainGameGUI : MonoBehaviour
     
     public void Awake()
     {
+        sw = Screen.width;
+        sh = Screen.height;
         GameMode = PlayerPrefs.GetInt("GameMode");
         if(GameMode == 2)
         {
@@ -427,7 +429,7 @@ public class MainGameGUI : MonoBehaviour
              GUI.Label(new Rect((sw - (sw*AdjustTmp))/2, (sh - ((sh*AdjustTmp)/4))/2+CompleteCheckYpos, sw*AdjustTmp, (sw*AdjustTmp)/4), string.Empty,"ButtonComplete");
         }
         
-        GUI.DrawTexture(new Rect((sw - (sw*AdjustTmp))/2, (sh - ((sh*AdjustTmp)/4))/2+CompleteCheckYpos-((sw*AdjustTmp)/4), sw*AdjustTmp, (sw*AdjustTmp)/4),AllCompImage);
+        if(AllCompImage){GUI.DrawTexture(new Rect((sw - (sw*AdjustTmp))/2, (sh - ((sh*AdjustTmp)/4))/2+AllCompleteCheckYpos-((sw*AdjustTmp)/4), sw*AdjustTmp, (sw*AdjustTmp)/4),AllCompImage);}
        
         GUI.EndGroup();
         GUI.EndGroup();

@@ -43,7 +43,7 @@ public class ExploadAnim : MonoBehaviour
 		yield return new WaitForSeconds (framesPerSecond);
 		offset = new Vector2 (2/uvAnimationTileX,  1-(2/uvAnimationTileY));SendMessage("RendTex", SendMessageOptions.DontRequireReceiver);
 		yield return new WaitForSeconds (framesPerSecond);
-		offset = new Vector2 (4/uvAnimationTileX,  1-(2/uvAnimationTileY));SendMessage("RendTex", SendMessageOptions.DontRequireReceiver);
+		offset = new Vector2 (3/uvAnimationTileX,  1-(2/uvAnimationTileY));SendMessage("RendTex", SendMessageOptions.DontRequireReceiver);
 		yield return new WaitForSeconds (framesPerSecond);
 		offset = new Vector2 (4/uvAnimationTileX,  1-(2/uvAnimationTileY));SendMessage("RendTex", SendMessageOptions.DontRequireReceiver);
 		yield return new WaitForSeconds (framesPerSecond);

@@ -28,8 +28,6 @@ public class Gallery : MonoBehaviour
 	private int ImageSlideAnim;
 	
 	public Gallery() {
-		sw = Screen.width;
-		sh = Screen.height;
 		YposNext = -5000;
 		AllClearStage = 31;
 	}
@@ -38,6 +36,8 @@ public class Gallery : MonoBehaviour
 	} 
     public virtual void Awake()
     {
+			sw = Screen.width;
+			sh = Screen.height;
 			ClearStage = PlayerPrefs.GetInt("ClearStage");
 			
 			CurentImageNum = ClearStage;
@@ -102,7 +102,7 @@ public class Gallery : MonoBehaviour
 	public virtual void ButtonCheck()
 	{
 		if(AllClearCheck !=1){
-			if(CurentImageNum == 1 && ClearStage == 1) {YposPre = -5000; YposNext = -5000;   Debug.Log("A  ClearStage = "+ ClearStage +"      CurentImageNum = "+ CurentImageNum);}
+			if(CurentImageNum == 1 && ClearStage <= 1) {YposPre = -5000; YposNext = -5000;   Debug.Log("A  ClearStage = "+ ClearStage +"      CurentImageNum = "+ CurentImageNum);}
 			else if(CurentImageNum == 1 && ClearStage >1) {YposPre = -5000; YposNext = 0;   Debug.Log("B  ClearStage = "+ ClearStage +"      CurentImageNum = "+ CurentImageNum);}
 			else if(CurentImageNum == ClearStage){YposPre = 0; YposNext = -5000;   Debug.Log("C  ClearStage = "+ ClearStage +"      CurentImageNum = "+ CurentImageNum);}
 			else{YposPre = 0; YposNext = 0;   Debug.Log("D  ClearStage = "+ ClearStage +"      CurentImageNum = "+ CurentImageNum);}
@@ -150,7 +150,7 @@ public class Gallery : MonoBehaviour
 		else if(Type ==2)
 		{
 			i  = 0;
-			while(i<ImageSlideAnim)
+			while(i<ImageSlideAnimOffset)
 			{
 				yield return new WaitForSeconds (0.01f);
 				ImageSlideAnim = ImageSlideAnimOffset - i;
@@ -162,7 +162,7 @@ public class Gallery : MonoBehaviour
 		else if(Type ==3)
 		{
 			i  = 0;
-			while(i<ImageSlideAnim*-1)
+			while(i<ImageSlideAnimOffset*-1)
 			{
 				yield return new WaitForSeconds (0.01f);
 				ImageSlideAnim = ImageSlideAnimOffset + i;

@@ -701,7 +701,7 @@ public class MainControlBAK2 : MonoBehaviour
 		}
 		if (maxPos.length > 0)
 		{
-			int mathRnd = Mathf.RoundToInt(Mathf.Round(UnityEngine.Random.Range(0, maxPos.length - 1)));
+			int mathRnd = Mathf.RoundToInt(Mathf.Round(UnityEngine.Random.Range(0, maxPos.length)));
 			object key = maxPos[mathRnd];
 			StartCoroutine(CorsorMov((Vector2)key));
 			yield return new WaitForSeconds(0.5f);
@@ -833,12 +833,12 @@ public class MainControlBAK2 : MonoBehaviour
 				gamestatus = "gameover";
 				StartCoroutine(GameOverEffects());
 			}
-			if (nawPlayer == 2 && GameOverPlayer.y == 0f)
+			if (nawPlayer == 1 && GameOverPlayer.y == 0f)
 			{
 				pieceType = 3;
 				nawPlayer = 3;
 			}
-			else if (nawPlayer == 3 && GameOverPlayer.z == 0f)
+			else if (nawPlayer == 2 && GameOverPlayer.z == 0f)
 			{
 				pieceType = 1;
 				nawPlayer = 1;
@@ -1174,6 +1174,7 @@ public class MainControlBAK2 : MonoBehaviour
 					{
 						num3 = 7;
 					}
+					board[num2][num3] = 0;
 					pieceType = num;
 					putPieceStart(new Vector2(num2, num3));
 					yield return new WaitForSeconds(1f);

@@ -697,7 +697,7 @@ public class MainControl : MonoBehaviour
 		
 		if(NyotaikaHantei.length >0)
 		{
-			int random3 = Mathf.RoundToInt((Mathf.Round( Random.Range(0,NyotaikaHantei.length-1))));
+			int random3 = Mathf.RoundToInt((Mathf.Round( Random.Range(0,NyotaikaHantei.length))));
 			object keys3 = (NyotaikaHantei as Array)[random3];
 			
 			
@@ -820,11 +820,11 @@ public class MainControl : MonoBehaviour
 	public virtual IEnumerator GameOverEffects() {
 		if(GameOverFlag == false)
 		{
+			GameOverFlag = true;
 			CameraObj.SendMessage("TouchCheckSwitch", false , SendMessageOptions.DontRequireReceiver );
 			yield return new WaitForSeconds(3f);
 			
 			SendMessage("GameOverGUI" , SendMessageOptions.DontRequireReceiver );
-			GameOverFlag = true;
 		}
 		
 
@@ -944,6 +944,7 @@ public class MainControl : MonoBehaviour
 				if( i >= 0 && i <= 7 ) PosX = i;
 				if( j >= 0 && j <= 7 ) PosY = j;
 
+				board[PosX][PosY] = 0;
 				pieceType = TypeTmp;
 				putPieceStart( new Vector2( PosX , PosY ));
 				yield return new WaitForSeconds(1f);
@@ -1357,7 +1358,7 @@ public virtual void LoadDateAndSet()
 	if(ScreenSize >= 70.0f){}
 	else ScreenSize = 77f;
 	
-	CameraObj.camera.fieldOfView = 100f ;
+	CameraObj.camera.fieldOfView = ScreenSize ;
 	
 	
 	print ("ScreenSize  = " + ScreenSize);
