@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -53,7 +52,7 @@ public class Swipe : MonoBehaviour
 			{
 				EndXpos = (Vector3)SwipeCheck_TakeORG(Input.mousePosition);
 				DistanceValue = StartXpos.x - EndXpos.x;
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Start (", StartXpos.x), ")   End ("), EndXpos.x), ")   Dis---> "), DistanceValue));
+				Debug.Log("Start (" + StartXpos.x + ")   End (" + EndXpos.x + ")   Dis---> " + DistanceValue);
 				if (!(DistanceValue <= SwipeDistance))
 				{
 					Swipe_Right_Event();

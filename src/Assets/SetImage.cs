@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -19,7 +18,7 @@ public class SetImage : MonoBehaviour
 
 	public void SetGameOverImage(int setValue)
 	{
-		UnityEngine.Object @object = Resources.Load(RuntimeServices.op_Addition("TestOver", setValue));
+		UnityEngine.Object @object = Resources.Load("TestOver" + setValue);
 		renderer.material.mainTexture = (Texture)@object;
 	}
 

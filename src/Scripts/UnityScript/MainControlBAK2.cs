@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -103,13 +102,13 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual IEnumerator PutCheck(Vector2 key)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(updateBoard(key, false), "------ "), nawPlayer), "   GameOverPlayer -->  "), GameOverPlayer));
+		Debug.Log(updateBoard(key, false) + "------ " + nawPlayer + "   GameOverPlayer -->  " + GameOverPlayer);
 		int TmpPlayerCheck = 0;
 		if (updateBoard(key, false))
 		{
 			if (nawPlayer == 1)
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("----------click--------- ", nawPlayer), "   GameOverPlayer -->  "), GameOverPlayer));
+				Debug.Log("----------click--------- " + nawPlayer + "   GameOverPlayer -->  " + GameOverPlayer);
 				SendMessage("CurrentPlayer", nawPlayer, SendMessageOptions.DontRequireReceiver);
 				putPiece(key);
 				if (nawPlayer != 1)
@@ -271,7 +270,7 @@ public class MainControlBAK2 : MonoBehaviour
 				{
 					GameOverPlayer.w = 0f;
 				}
-				Debug.Log(RuntimeServices.op_Addition(" Okenai!! ", nawPlayer));
+				Debug.Log(" Okenai!! " + nawPlayer);
 				if (nawPlayer == 1)
 				{
 					NextNawPlayer();
@@ -712,7 +711,7 @@ public class MainControlBAK2 : MonoBehaviour
 	public virtual void ChangePieceTake()
 	{
 		float boxNumber = (8f - PiecePosition.y) * 8f - 8f + (PiecePosition.x + 1f);
-		string boxName = RuntimeServices.op_Addition("BordBoxPref", boxNumber);
+		string boxName = "BordBoxPref" + boxNumber;
 		GameObject gameObject = GameObject.Find(boxName);
 		Vector3 position = gameObject.transform.position;
 		position.y = 1f;
@@ -723,7 +722,7 @@ public class MainControlBAK2 : MonoBehaviour
 	public virtual IEnumerator CorsorMov(Vector2 inputPos)
 	{
 		float boxNumber = (8f - inputPos.y) * 8f - 8f + (inputPos.x + 1f);
-		string ObjNameTmp = RuntimeServices.op_Addition("BordBoxPref", boxNumber);
+		string ObjNameTmp = "BordBoxPref" + boxNumber;
 		GameObject ObjTmp = GameObject.Find(ObjNameTmp);
 		Vector3 NewPos = ObjTmp.transform.position;
 		NewPos.y = CorsorObj.transform.position.y;
@@ -895,7 +894,7 @@ public class MainControlBAK2 : MonoBehaviour
 				nawPlayer = 1;
 			}
 		}
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("<NextB> ", "   nawPlayer ----->"), nawPlayer), "    GameOverPlayer ----->"), GameOverPlayer));
+		Debug.Log("<NextB> " + "   nawPlayer ----->" + nawPlayer + "    GameOverPlayer ----->" + GameOverPlayer);
 	}
 
 	public virtual IEnumerator GameOverEffects()
@@ -1178,7 +1177,7 @@ public class MainControlBAK2 : MonoBehaviour
 					pieceType = num;
 					putPieceStart(new Vector2(num2, num3));
 					yield return new WaitForSeconds(1f);
-					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("i= ", i), "      j= "), j), "   Type = "), num2));
+					Debug.Log("i= " + i + "      j= " + j + "   Type = " + num2);
 				}
 			}
 		}
@@ -1338,7 +1337,7 @@ public class MainControlBAK2 : MonoBehaviour
 			int num = 7 - i;
 			for (int j = 0; j < board[i].Length; j++)
 			{
-				line = RuntimeServices.op_Addition(RuntimeServices.op_Addition(line, " "), board[num][j]);
+				line += " " + board[num][j];
 			}
 			Debug.Log(line);
 		}
