@@ -31,9 +31,4 @@ namespace UnityScript.Lang
 
 		public static float parseFloat(float value) => value;
 	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object value) => ((IEnumerable)value).GetEnumerator();
-	}
 }

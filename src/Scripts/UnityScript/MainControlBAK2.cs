@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -530,10 +529,8 @@ public class MainControlBAK2 : MonoBehaviour
 			{
 				for (int n = 0; n < vecs.Length; n++)
 				{
-					IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(vecs[n]);
-					while (enumerator.MoveNext())
+					foreach (Vector2 vec in vecs[n])
 					{
-						Vector2 vec = (Vector2)enumerator.Current;
 						PiecePosition = vec;
 						ChangePieceTake();
 						board[(int)vec.x][(int)vec.y] = nawPlayer;
