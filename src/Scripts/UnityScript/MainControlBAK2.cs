@@ -62,11 +62,7 @@ public class MainControlBAK2 : MonoBehaviour
 			new int[8],
 			new int[8]
 		};
-		pieceList = (GameObject[,])System.Array.CreateInstance(typeof(GameObject), new int[]
-		{
-			8,
-			8
-		});
+		pieceList = new GameObject[8, 8];
 		gamestatus = "play";
 		GameOverPlayer = new Vector4(1f, 1f, 1f, 1f);
 	}
@@ -117,27 +113,27 @@ public class MainControlBAK2 : MonoBehaviour
 					Debug.Log("-------Com1--------");
 					StartCoroutine(computer());
 				}
-				int jnkPieceaCount = 1;
+				int PlayerPieceCount = 1;
 				if (nawPlayer == 1)
 				{
-					jnkPieceaCount = (int)CountPiece().x;
+					PlayerPieceCount = (int)CountPiece().x;
 				}
 				if (nawPlayer == 2)
 				{
-					jnkPieceaCount = (int)CountPiece().y;
+					PlayerPieceCount = (int)CountPiece().y;
 				}
 				if (nawPlayer == 3)
 				{
-					jnkPieceaCount = (int)CountPiece().z;
+					PlayerPieceCount = (int)CountPiece().z;
 				}
 				if (nawPlayer == 4)
 				{
-					jnkPieceaCount = (int)CountPiece().w;
+					PlayerPieceCount = (int)CountPiece().w;
 				}
 				if (GameMode == 3)
 				{
 					TmpPlayerCheck = (int)(GameOverPlayer.x + GameOverPlayer.y + GameOverPlayer.z);
-					if (TmpPlayerCheck == 3 && nawPlayer != 1 && jnkPieceaCount != 0)
+					if (TmpPlayerCheck == 3 && nawPlayer != 1 && PlayerPieceCount != 0)
 					{
 						yield return new WaitForSeconds(1f);
 						SendMessage("CurrentPlayer", nawPlayer, SendMessageOptions.DontRequireReceiver);
@@ -146,7 +142,7 @@ public class MainControlBAK2 : MonoBehaviour
 				}
 				else if (GameMode == 4)
 				{
-					if (jnkPieceaCount == 0)
+					if (PlayerPieceCount == 0)
 					{
 						NextNawPlayer();
 						pieceType = nawPlayer;
@@ -195,7 +191,7 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual void putPiece(Vector2 key)
 	{
-		if (key.x < 0 || key.y < 0 || key.x > 7 || !(key.y <= 7))
+		if (key.x < 0 || key.y < 0 || key.x > 7 || key.y > 7)
 		{
 			return;
 		}
@@ -229,7 +225,7 @@ public class MainControlBAK2 : MonoBehaviour
 		{
 			calcStatus();
 			Quaternion rot = transform.rotation;
-			Vector3 vec3 = new Vector3(key.x + 0.5f, 0.42f, key.y + 0.5f);
+			Vector3 pos = new Vector3(key.x + 0.5f, 0.42f, key.y + 0.5f);
 			if (pieceType == 1)
 			{
 				CharaBoxRot = 180f;
@@ -247,7 +243,7 @@ public class MainControlBAK2 : MonoBehaviour
 				CharaBoxRot = 90f;
 			}
 			rot = Quaternion.AngleAxis(CharaBoxRot, new Vector3(0f, 0f, 1f));
-			pieceList[(int)key.x, (int)key.y] = (GameObject)UnityEngine.Object.Instantiate(piecePrefab, vec3, rot);
+			pieceList[(int)key.x, (int)key.y] = (GameObject)Instantiate(piecePrefab, pos, rot);
 			pieceType = nawPlayer;
 			PlaySE(1);
 			if (!checkEnablePut() && !noTake)
@@ -306,7 +302,7 @@ public class MainControlBAK2 : MonoBehaviour
 		int x = 0;
 		int y = 0;
 		Array[] vecs = new Array[8];
-		bool flag = false;
+		bool result = false;
 		x = (int)(key.x + 1f);
 		y = (int)key.y;
 		vecs[0] = new Array();
@@ -325,7 +321,7 @@ public class MainControlBAK2 : MonoBehaviour
 			{
 				if (vecs[0].length > 0 && board[x][y] != 0)
 				{
-					flag = true;
+					result = true;
 					break;
 				}
 				vecs[0].clear();
@@ -351,7 +347,7 @@ public class MainControlBAK2 : MonoBehaviour
 			{
 				if (vecs[1].length > 0 && board[x][y] != 0)
 				{
-					flag = true;
+					result = true;
 					break;
 				}
 				vecs[1].clear();
@@ -377,7 +373,7 @@ public class MainControlBAK2 : MonoBehaviour
 			{
 				if (vecs[2].length > 0 && board[x][y] != 0)
 				{
-					flag = true;
+					result = true;
 					break;
 				}
 				vecs[2].clear();
@@ -403,7 +399,7 @@ public class MainControlBAK2 : MonoBehaviour
 			{
 				if (vecs[3].length > 0 && board[x][y] != 0)
 				{
-					flag = true;
+					result = true;
 					break;
 				}
 				vecs[3].clear();
@@ -426,7 +422,7 @@ public class MainControlBAK2 : MonoBehaviour
 				{
 					if (vecs[4].length > 0 && board[x][y] > 0)
 					{
-						flag = true;
+						result = true;
 						break;
 					}
 					vecs[4].clear();
@@ -454,7 +450,7 @@ public class MainControlBAK2 : MonoBehaviour
 				{
 					if (vecs[5].length > 0 && board[x][y] > 0)
 					{
-						flag = true;
+						result = true;
 						break;
 					}
 					vecs[5].clear();
@@ -482,7 +478,7 @@ public class MainControlBAK2 : MonoBehaviour
 				{
 					if (vecs[6].length > 0 && board[x][y] > 0)
 					{
-						flag = true;
+						result = true;
 						break;
 					}
 					vecs[6].clear();
@@ -510,7 +506,7 @@ public class MainControlBAK2 : MonoBehaviour
 				{
 					if (vecs[7].length > 0 && board[x][y] > 0)
 					{
-						flag = true;
+						result = true;
 						break;
 					}
 					vecs[7].clear();
@@ -523,7 +519,7 @@ public class MainControlBAK2 : MonoBehaviour
 			vecs[7].clear();
 			break;
 		}
-		if (flag)
+		if (result)
 		{
 			if (updateFlag)
 			{
@@ -565,24 +561,24 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual void calcStatus()
 	{
-		int num = 0;
-		int num2 = 0;
+		int Black = 0;
+		int White = 0;
 		for (int i = 0; i < board.Length; i++)
 		{
 			for (int j = 0; j < board.Length; j++)
 			{
 				if (board[i][j] == 1)
 				{
-					num2++;
+					White++;
 				}
 				else if (board[i][j] == 2)
 				{
-					num++;
+					Black++;
 				}
 			}
 		}
-		white = num;
-		black = num2;
+		white = Black;
+		black = White;
 	}
 
 	public virtual IEnumerator computer()
@@ -698,8 +694,7 @@ public class MainControlBAK2 : MonoBehaviour
 		if (maxPos.length > 0)
 		{
 			int mathRnd = Mathf.RoundToInt(Mathf.Round(UnityEngine.Random.Range(0, maxPos.length)));
-			object key = maxPos[mathRnd];
-			StartCoroutine(CorsorMov((Vector2)key));
+			StartCoroutine(CorsorMov((Vector2)maxPos[mathRnd]));
 			yield return new WaitForSeconds(0.5f);
 			putPiece((Vector2)maxPos[mathRnd]);
 		}
@@ -709,11 +704,11 @@ public class MainControlBAK2 : MonoBehaviour
 	{
 		float boxNumber = (8f - PiecePosition.y) * 8f - 8f + (PiecePosition.x + 1f);
 		string boxName = "BordBoxPref" + boxNumber;
-		GameObject gameObject = GameObject.Find(boxName);
-		Vector3 position = gameObject.transform.position;
+		GameObject box = GameObject.Find(boxName);
+		Vector3 position = box.transform.position;
 		position.y = 1f;
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(ExplodeObj, position, Quaternion.identity) as GameObject;
-		gameObject2.SendMessage("ExplodeAnim");
+		GameObject Explode = Instantiate(ExplodeObj, position, Quaternion.identity) as GameObject;
+		Explode.SendMessage("ExplodeAnim");
 	}
 
 	public virtual IEnumerator CorsorMov(Vector2 inputPos)
@@ -724,8 +719,8 @@ public class MainControlBAK2 : MonoBehaviour
 		Vector3 NewPos = ObjTmp.transform.position;
 		NewPos.y = CorsorObj.transform.position.y;
 		int LoopCount = 3;
-		float xAdd = (NewPos.x - CorsorObj.transform.position.x) / (float)LoopCount;
-		float zAdd = (NewPos.z - CorsorObj.transform.position.z) / (float)LoopCount;
+		float xAdd = (NewPos.x - CorsorObj.transform.position.x) / LoopCount;
+		float zAdd = (NewPos.z - CorsorObj.transform.position.z) / LoopCount;
 		for (int i = 0; i < LoopCount; i++)
 		{
 			yield return new WaitForSeconds(0.02f);
@@ -741,57 +736,57 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual void CharaChange(int chara)
 	{
-		float num = 0f;
+		float lMat = 0f;
 		if (chara == 0)
 		{
-			num = 0f;
+			lMat = 0f;
 		}
 		else if (chara == 1)
 		{
-			num = 0.2f;
+			lMat = 0.2f;
 		}
 		else if (chara == 2)
 		{
-			num = 0.4f;
+			lMat = 0.4f;
 		}
 		else if (chara == 3)
 		{
-			num = 0.6f;
+			lMat = 0.6f;
 		}
 	}
 
 	public virtual Vector4 CountPiece()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int White = 0;
+		int Black = 0;
+		int Ton = 0;
+		int Neco = 0;
 		for (int i = 0; i < board.Length; i++)
 		{
 			for (int j = 0; j < board.Length; j++)
 			{
 				if (board[i][j] == 1)
 				{
-					num++;
+					White++;
 				}
 				else if (board[i][j] == 2)
 				{
-					num2++;
+					Black++;
 				}
 				else if (board[i][j] == 3)
 				{
-					num3++;
+					Ton++;
 				}
 				else if (board[i][j] == 4)
 				{
-					num4++;
+					Neco++;
 				}
 			}
 		}
-		Vector4 result = new Vector4(num, num2, num3, num4);
+		Vector4 result = new Vector4(White, Black, Ton, Neco);
 		SendMessage("PieceCount", result, SendMessageOptions.DontRequireReceiver);
-		int num6 = num + num2 + num3 + num4;
-		if (num6 == 64)
+		int Sum = White + Black + Ton + Neco;
+		if (Sum == 64)
 		{
 			gamestatus = "gameover";
 			StartCoroutine(GameOverEffects());
@@ -912,7 +907,7 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual void putPieceStart(Vector2 key)
 	{
-		if (key.x < 0 || key.y < 0 || key.x > 7 || !(key.y <= 7))
+		if (key.x < 0 || key.y < 0 || key.x > 7 || key.y > 7)
 		{
 			return;
 		}
@@ -924,7 +919,7 @@ public class MainControlBAK2 : MonoBehaviour
 		updateBoard(key, true);
 		calcStatus();
 		Quaternion rot = transform.rotation;
-		Vector3 vec3 = new Vector3(key.x + 0.5f, 0.42f, key.y + 0.5f);
+		Vector3 pos = new Vector3(key.x + 0.5f, 0.42f, key.y + 0.5f);
 		if (pieceType == 1)
 		{
 			CharaBoxRot = 180f;
@@ -942,7 +937,7 @@ public class MainControlBAK2 : MonoBehaviour
 			CharaBoxRot = 90f;
 		}
 		rot = Quaternion.AngleAxis(CharaBoxRot, new Vector3(0f, 0f, 1f));
-		pieceList[(int)key.x, (int)key.y] = (GameObject)UnityEngine.Object.Instantiate(piecePrefab, vec3, rot);
+		pieceList[(int)key.x, (int)key.y] = (GameObject)Instantiate(piecePrefab, pos, rot);
 		pieceType = nawPlayer;
 	}
 
@@ -1101,80 +1096,80 @@ public class MainControlBAK2 : MonoBehaviour
 		{
 			for (int j = 0; j < board[i].Length; j++)
 			{
-				int num = board[i][j];
-				if (0 != num)
+				int TypeTmp = board[i][j];
+				if (0 != TypeTmp)
 				{
-					int num2 = 5;
-					int num3 = 5;
+					int PosX = 5;
+					int PosY = 5;
 					if (i == 0)
 					{
-						num2 = 0;
+						PosX = 0;
 					}
 					if (j == 0)
 					{
-						num3 = 0;
+						PosY = 0;
 					}
 					if (i == 1)
 					{
-						num2 = 1;
+						PosX = 1;
 					}
 					if (j == 1)
 					{
-						num3 = 1;
+						PosY = 1;
 					}
 					if (i == 2)
 					{
-						num2 = 2;
+						PosX = 2;
 					}
 					if (j == 2)
 					{
-						num3 = 2;
+						PosY = 2;
 					}
 					if (i == 3)
 					{
-						num2 = 3;
+						PosX = 3;
 					}
 					if (j == 3)
 					{
-						num3 = 3;
+						PosY = 3;
 					}
 					if (i == 4)
 					{
-						num2 = 4;
+						PosX = 4;
 					}
 					if (j == 4)
 					{
-						num3 = 4;
+						PosY = 4;
 					}
 					if (i == 5)
 					{
-						num2 = 5;
+						PosX = 5;
 					}
 					if (j == 5)
 					{
-						num3 = 5;
+						PosY = 5;
 					}
 					if (i == 6)
 					{
-						num2 = 6;
+						PosX = 6;
 					}
 					if (j == 6)
 					{
-						num3 = 6;
+						PosY = 6;
 					}
 					if (i == 7)
 					{
-						num2 = 7;
+						PosX = 7;
 					}
 					if (j == 7)
 					{
-						num3 = 7;
+						PosY = 7;
 					}
-					board[num2][num3] = 0;
-					pieceType = num;
-					putPieceStart(new Vector2(num2, num3));
+					board[PosX][PosY] = 0;
+					pieceType = TypeTmp;
+					putPieceStart(new Vector2(PosX, PosY));
 					yield return new WaitForSeconds(1f);
-					Debug.Log("i= " + i + "      j= " + j + "   Type = " + num2);
+					Debug.Log("i= " + i + "      j= " + j + "   Type = " + PosX);
 				}
 			}
 		}
@@ -1182,10 +1177,10 @@ public class MainControlBAK2 : MonoBehaviour
 
 	public virtual void initialBordPositionB()
 	{
-		int num = UnityEngine.Random.Range(1, 4);
+		int RandomBoard = UnityEngine.Random.Range(1, 4);
 		if (GameMode == 3)
 		{
-			switch (num)
+			switch (RandomBoard)
 			{
 			case 1:
 				pieceType = 1;
@@ -1249,7 +1244,7 @@ public class MainControlBAK2 : MonoBehaviour
 		{
 			return;
 		}
-		switch (num)
+		switch (RandomBoard)
 		{
 		case 1:
 			pieceType = 1;
@@ -1331,10 +1326,10 @@ public class MainControlBAK2 : MonoBehaviour
 		for (int i = 0; i < board.Length; i++)
 		{
 			string line = string.Empty;
-			int num = 7 - i;
+			int row = 7 - i;
 			for (int j = 0; j < board[i].Length; j++)
 			{
-				line += " " + board[num][j];
+				line += " " + board[row][j];
 			}
 			Debug.Log(line);
 		}
