@@ -44,20 +44,20 @@ public class Swipe : MonoBehaviour
 		{
 			if (Input.GetMouseButtonDown(0) && TouchCheck)
 			{
-				StartXpos = (Vector3)SwipeCheck_TakeORG(Input.mousePosition);
+				StartXpos = SwipeCheck_TakeORG(Input.mousePosition);
 				Drakking = true;
 				Drakking_Offset = Input.mousePosition;
 			}
 			if (Input.GetMouseButtonUp(0) && TouchCheck)
 			{
-				EndXpos = (Vector3)SwipeCheck_TakeORG(Input.mousePosition);
+				EndXpos = SwipeCheck_TakeORG(Input.mousePosition);
 				DistanceValue = StartXpos.x - EndXpos.x;
 				Debug.Log("Start (" + StartXpos.x + ")   End (" + EndXpos.x + ")   Dis---> " + DistanceValue);
-				if (!(DistanceValue <= SwipeDistance))
+				if (DistanceValue > SwipeDistance)
 				{
 					Swipe_Right_Event();
 				}
-				if (!(DistanceValue >= SwipeDistance * -1f))
+				if (DistanceValue < SwipeDistance * -1f)
 				{
 					Swipe_Left_Event();
 				}
@@ -67,22 +67,20 @@ public class Swipe : MonoBehaviour
 			if (Drakking)
 			{
 				Debug.Log((Vector2)(Input.mousePosition - Drakking_Offset));
-				Vector3 val = Input.mousePosition - Drakking_Offset;
-				SendMessage("SwipeAnim", val.x, SendMessageOptions.DontRequireReceiver);
+				Vector3 dragMove = Input.mousePosition - Drakking_Offset;
+				SendMessage("SwipeAnim", dragMove.x, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}
 
-	public object SwipeCheck_TakeORG(Vector2 M_Pos)
+	public Vector3 SwipeCheck_TakeORG(Vector2 M_Pos)
 	{
-		Ray val = default(Ray);
-		val = Camera.main.ScreenPointToRay(M_Pos);
-		float num = 100f;
-		object result;
-		if (plane.Raycast(val, out num))
+		Ray ray = Camera.main.ScreenPointToRay(M_Pos);
+		float distance = 100f;
+		Vector3 result;
+		if (plane.Raycast(ray, out distance))
 		{
-			Vector3 point = val.GetPoint(num);
-			result = point;
+			result = ray.GetPoint(distance);
 		}
 		else
 		{

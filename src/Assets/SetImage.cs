@@ -18,8 +18,7 @@ public class SetImage : MonoBehaviour
 
 	public void SetGameOverImage(int setValue)
 	{
-		UnityEngine.Object @object = Resources.Load("TestOver" + setValue);
-		renderer.material.mainTexture = (Texture)@object;
+		renderer.material.mainTexture = (Texture)Resources.Load("TestOver" + setValue);
 	}
 
 	public void Main()
