@@ -110,10 +110,9 @@ public class MainControl : MonoBehaviour
 				if( board[k][j] == 0 && updateBoard(new Vector2( k,  j), false, 0) && HintSaveData != 1 )
 				{
 					
-					float ya = 1f;
 					Vector3 yb = HintObj.transform.localPosition;
 					
-					yb.y = ya;
+					yb.y = 1f;
 					
 					HintObj.transform.localPosition = yb;
 				}
@@ -121,10 +120,9 @@ public class MainControl : MonoBehaviour
 				else
 				{
 					
-					float ya = 0;
 					Vector3 yb = HintObj.transform.localPosition;
 					
-					yb.y = ya;
+					yb.y = 0;
 					
 					HintObj.transform.localPosition = yb;
 				}
@@ -291,7 +289,7 @@ public class MainControl : MonoBehaviour
 		Array [] varray = new Array[8];
 
 		
-		int checkSum;
+		int owner;
 		
 		bool result =false;
 
@@ -514,11 +512,11 @@ public class MainControl : MonoBehaviour
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
@@ -526,77 +524,77 @@ public class MainControl : MonoBehaviour
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[2] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[3] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[4] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[5] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[6] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				}
 				foreach( Vector2 item in varray[7] ) {
 					PiecePosition = item;
 					ChangePieceTake();
 					board[(int)item.x][(int)item.y] = PieceTypeInput;
-					checkSum = board[(int)item.x][(int)item.y];
-					if(checkSum == 1) CharaBoxRot = 180;
-					else if(checkSum == 2) CharaBoxRot = 270;
-					else if(checkSum == 3) CharaBoxRot = 0;
-					else if(checkSum == 4) CharaBoxRot = 90;
+					owner = board[(int)item.x][(int)item.y];
+					if(owner == 1) CharaBoxRot = 180;
+					else if(owner == 2) CharaBoxRot = 270;
+					else if(owner == 3) CharaBoxRot = 0;
+					else if(owner == 4) CharaBoxRot = 90;
 					pieceList[(int)item.x,(int)item.y].transform.rotation = Quaternion.AngleAxis(CharaBoxRot  , new Vector3( 0,0,1));
 				} // foreach
 				
@@ -678,35 +676,32 @@ public class MainControl : MonoBehaviour
 		}
 		
 		
-		int kakuritsu  = 0;
-		Array NyotaikaHantei = new Array();
+		int maxScore  = 0;
+		Array maxPos = new Array();
 		
 		for( int i = 0; i < board.Length; i ++)
 		{
 			for( int j = 0; j < board.Length; j ++)
 			{
-				if(kakuritsu <= JyungbanList[i][j] &&  board[i][j] == 0 && updateBoard( new Vector2(i,j ), false, PieceTypeInput  )    )
+				if(maxScore <= JyungbanList[i][j] &&  board[i][j] == 0 && updateBoard( new Vector2(i,j ), false, PieceTypeInput  )    )
 				{
-					if(kakuritsu < JyungbanList[i][j]) NyotaikaHantei.clear();
-					kakuritsu = JyungbanList[i][j];
+					if(maxScore < JyungbanList[i][j]) maxPos.clear();
+					maxScore = JyungbanList[i][j];
 					
-					NyotaikaHantei.push (new Vector2( i, j ));
+					maxPos.push (new Vector2( i, j ));
 				}
 			}
 		}
 		
-		if(NyotaikaHantei.length >0)
+		if(maxPos.length >0)
 		{
-			int random3 = Mathf.RoundToInt((Mathf.Round( Random.Range(0,NyotaikaHantei.length))));
-			object keys3 = (NyotaikaHantei as Array)[random3];
-			
-			
-			StartCoroutine(CorsorMov ( (Vector2)keys3 ) );
+			int random3 = Mathf.RoundToInt((Mathf.Round( Random.Range(0,maxPos.length))));
+			StartCoroutine(CorsorMov ( (Vector2)maxPos[random3] ) );
 			
 			
 			yield return new WaitForSeconds(0.5f);
-			putPiece( (Vector2)(NyotaikaHantei as Array)[random3], PieceTypeInput);
-		} // if(NyotaikaHantei.length >0)
+			putPiece( (Vector2)maxPos[random3], PieceTypeInput);
+		} // if(maxPos.length >0)
 		
 		else
 		{
@@ -721,21 +716,21 @@ public class MainControl : MonoBehaviour
 
 	// チップの色を変える。
 	public virtual void ChangePieceTake() {
-		float Tmp = ((8 - PiecePosition.y) * 8 - 8) + (PiecePosition.x + 1);
-		string ObjName = "BordBoxPref" + Tmp;
+		float boxNumber = ((8 - PiecePosition.y) * 8 - 8) + (PiecePosition.x + 1);
+		string boxName = "BordBoxPref" + boxNumber;
 
-		GameObject ObjectTmp = GameObject.Find(ObjName);
-		Vector3 tmpTmp = ObjectTmp.transform.position;
-		tmpTmp.y = 1;
-		GameObject Explode = Instantiate(ExplodeObj, tmpTmp, Quaternion.identity) as GameObject;
+		GameObject box = GameObject.Find(boxName);
+		Vector3 position = box.transform.position;
+		position.y = 1;
+		GameObject Explode = Instantiate(ExplodeObj, position, Quaternion.identity) as GameObject;
 
 		Explode.SendMessage("ExplodeAnim");
 	} // ChangePieceTake
 
 	public virtual IEnumerator CorsorMov( Vector2 inputPos)
 	{
-		float Tmp = ((8 - inputPos.y) * 8 - 8) + (inputPos.x + 1); //x = width   y = height
-		string ObjNameTmp = "BordBoxPref" + Tmp;
+		float boxNumber = ((8 - inputPos.y) * 8 - 8) + (inputPos.x + 1); //x = width   y = height
+		string ObjNameTmp = "BordBoxPref" + boxNumber;
 		
 		GameObject ObjTmp = GameObject.Find(ObjNameTmp);
 
@@ -755,19 +750,17 @@ public class MainControl : MonoBehaviour
 		{
 			yield return new WaitForSeconds (0.02f);
 			
-			float xa = CorsorObj.transform.position.x + xAdd;
 			Vector3 xb = CorsorObj.transform.position;
 			
-			xb.x = xa;
+			xb.x += xAdd;
 
 			CorsorObj.transform.position = xb;
 
 			yield return new WaitForSeconds (0.02f);
 			
-			float za = CorsorObj.transform.position.z + zAdd;
 			Vector3 zb = CorsorObj.transform.position;
 			
-			zb.z = za;
+			zb.z += zAdd;
 			
 			CorsorObj.transform.position = zb;
 
@@ -1116,9 +1109,9 @@ public class MainControl : MonoBehaviour
 		for( int i = 0 ; i < board.Length ; i ++ )
 		{
 			string s = string.Empty;
-			int R2 =  7 - i;
+			int row =  7 - i;
 			for( int j = 0 ; j < board[i].Length ; j ++ ) {
-				s += " " + board[R2][j];
+				s += " " + board[row][j];
 			}
 			print (s);
 		}
@@ -1152,9 +1145,9 @@ public class MainControl : MonoBehaviour
 				{
 					if(board[j][7-i] == 1)
 					{
-						Vector3 a = pieceList[j,7-i].transform.position;
-						a.y = 1; 
-						GameObject Explode = Instantiate(ExplodeObj, a, Quaternion.identity) as GameObject;
+						Vector3 position = pieceList[j,7-i].transform.position;
+						position.y = 1; 
+						GameObject Explode = Instantiate(ExplodeObj, position, Quaternion.identity) as GameObject;
 						Explode.SendMessage("ExplodeAnim");
 						
 						GameObject FindBoard = FindBox(new Vector2(j ,i));
@@ -1193,9 +1186,9 @@ public class MainControl : MonoBehaviour
 				{
 					if(board[j][7-i] != 1 && board[j][7-i] != 0)
 					{
-						Vector3 a = pieceList[j,7-i].transform.position;
-						a.y = 1; 
-						GameObject Explode = Instantiate(ExplodeObj, a, Quaternion.identity) as GameObject;
+						Vector3 position = pieceList[j,7-i].transform.position;
+						position.y = 1; 
+						GameObject Explode = Instantiate(ExplodeObj, position, Quaternion.identity) as GameObject;
 						Explode.SendMessage("ExplodeAnim");
 						
 						GameObject FindBoard = FindBox(new Vector2(j ,i));
@@ -1217,19 +1210,19 @@ public class MainControl : MonoBehaviour
 	{
 		
 
-		int a = 0;
+		int hiddenBoxes = 0;
 		for(int i = 0 ; i < 64 ; i ++ ) 
 		{
 			GameObject Obj = FindBoxSimple( i + 1 );
 			if(!(Obj.renderer.enabled))
 			{
-				a ++;
+				hiddenBoxes ++;
 				if(ClearStage >= AllClearStage) ClearStage = 0;
 			}
 		} // for
 		
 		
-		if(a == 64)
+		if(hiddenBoxes == 64)
 		{
 			PlayerPrefs.SetInt("CompleteCheck", 1);
 			ClearStage ++ ;
@@ -1253,29 +1246,29 @@ public class MainControl : MonoBehaviour
 	{
 
 		
-		float a =  inputKey.x + 1 + (inputKey.y*8);	
+		float boxNumber =  inputKey.x + 1 + (inputKey.y*8);	
 		
-		string Name1 = "BordBoxPref" + a;
+		string boxName = "BordBoxPref" + boxNumber;
 		
-		GameObject Box2 = GameObject.Find(Name1);
+		GameObject box = GameObject.Find(boxName);
 		
-		Debug.Log(Name1);
+		Debug.Log(boxName);
 		
 		
-		return Box2;
+		return box;
 	} // FindBox
 
-public virtual GameObject FindBoxSimple( int NumberTmp )
+public virtual GameObject FindBoxSimple( int boxNumber )
 {
 	
-	string Name1 = "BordBoxPref" + NumberTmp;
+	string boxName = "BordBoxPref" + boxNumber;
 	
-	GameObject Box2 = GameObject.Find(Name1);
+	GameObject box = GameObject.Find(boxName);
 	
-	Debug.Log(Name1);
+	Debug.Log(boxName);
 	
 	
-	return Box2;
+	return box;
 } // FindBoxSimple
 
 public virtual void SaveDate()
