@@ -157,13 +157,13 @@ public class MainGameGUI : MonoBehaviour
         {
             x = (int)(sw*nawSize*2);
             y = 0;
-            if(GameMode == 2){y = (int)(-5000);}
+            if(GameMode == 2){y = -5000;}
         }
         else if(nawPlayer == 4)
         {
             x = (int)(sw*nawSize*3);
             y = 0;
-            if(GameMode == 2 || GameMode == 3){y = (int)(-5000);}
+            if(GameMode == 2 || GameMode == 3){y = -5000;}
         }
         
 
@@ -400,7 +400,7 @@ public class MainGameGUI : MonoBehaviour
         
         if(NextSwitch == true && NextButtonYpos < 0)
         {
-            NextButtonYpos = (int) ( (float)NextButtonYpos * 0.99f + 0.01f );
+            NextButtonYpos = (int) ( NextButtonYpos * 0.99f + 0.01f );
         }
         if(GUI.Button(new Rect(sw*nawSize*4, NextButtonYpos, sw-(sw*nawSize*4), ((sw-(sw*nawSize*4))*0.5f)),string.Empty,"ButtonNextB"))
         {
@@ -411,7 +411,7 @@ public class MainGameGUI : MonoBehaviour
 
         if(NextSwitch == true && NextButtonYpos < 0)
         {
-            NextButtonYpos = (int) ( (float)NextButtonYpos * 0.99f + 0.01f );
+            NextButtonYpos = (int) ( NextButtonYpos * 0.99f + 0.01f );
         }
         
         GUI.BeginGroup(new Rect(0,GameOverYposB,sw,sh));
