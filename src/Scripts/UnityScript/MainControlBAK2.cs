@@ -886,7 +886,7 @@ public class MainControlBAK2 : MonoBehaviour
 				nawPlayer = 1;
 			}
 		}
-		Debug.Log("<NextB> " + "   nawPlayer ----->" + nawPlayer + "    GameOverPlayer ----->" + GameOverPlayer);
+		Debug.Log("<NextB>    nawPlayer ----->" + nawPlayer + "    GameOverPlayer ----->" + GameOverPlayer);
 	}
 
 	public virtual IEnumerator GameOverEffects()
